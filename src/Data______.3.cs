@@ -55,4 +55,14 @@ public class Data_子弹主属性 : MonoBehaviour
             }
         }
     }
+    // Relayed by Data_子弹动画结束 from the animation child: the collider is switched on when the
+    // animation starts, and the projectile is removed when it ends.
+    void 动画开始()
+    {
+        Data_Col.enabled = true;
+    }
+    void 动画结束()
+    {
+        Destroy(gameObject);
+    }
 }

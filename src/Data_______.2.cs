@@ -45,7 +45,7 @@ public class Data_掉落物主属性 : MonoBehaviour
         图像.GetComponent<SpriteRenderer>().sortingOrder = (int)(transform.position.y * -100) + 100;
 
         transform.Translate(new Vector2(X速度, 0) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
-        图像.Translate(new Vector2(0, Y速度) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
+        图像.Translate(new Vector2(0, Y速度) * 尺寸 * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度, Space.World);
         图像.Rotate(new Vector3(0, 0, R速度) * Time.deltaTime * Mannger_游戏管理器.GetMannger.游戏属性_游戏速度);
 
 
