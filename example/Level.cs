@@ -185,7 +185,7 @@ public class Level
     /// <summary>Runs frames of 1/30 s for the given game time.</summary>
     public static void Run(float seconds)
     {
-        for (float t = 0; t < seconds - 0.0001f; t += 1 / 30f) Engine.RunFrame(1 / 30f);
+        for (int frame = 0; frame < (int)System.Math.Round(seconds * 30); frame++) Engine.RunFrame(1 / 30f);
     }
 
     public static T Part<T>(string name, Transform parent) where T : Component
