@@ -65,8 +65,11 @@ public static class Program
 
     static string Selected() => level.UI.全局_当前选择卡槽 == null ? "none" : level.UI.全局_当前选择卡槽.资源_单位.name;
 
-    static string Units(Data_地图格子 tile) =>
-        string.Join(", ", Level.UnitsOn(tile).Select(u => u.标签 + " in row " + u.判断_行)) is var units && units != "" ? units : "none";
+    static string Units(Data_地图格子 tile)
+    {
+        var units = Level.UnitsOn(tile);
+        return units.Count == 0 ? "none" : string.Join(", ", units.Select(u => u.标签 + " in row " + u.判断_行));
+    }
 
     static void Say(string step, string state) => Console.WriteLine(step + ": " + state);
 }
