@@ -94,7 +94,7 @@ public class Data_卡槽 : MonoBehaviour
 
 
 
-        if (模式_战斗框)
+        if (模式_战斗框 && 资源_单位 != null)
         {
             // The price is rebuilt from the base price every frame, so discounts never accumulate
             // across frames and vanish as soon as the units leave.
@@ -387,7 +387,7 @@ public class Data_卡槽 : MonoBehaviour
                 资源_单位 = null;
                 资源_价格 = 0;
                 资源_图像 = null;
-                资源_图像 = null;
+                资源_图像2 = null;
                 资源_信息文字 = null;
                 冷却_上限值 = 0;
                 冷却_当前值 = 0;
@@ -406,7 +406,7 @@ public class Data_卡槽 : MonoBehaviour
                 输出.输出_音效(Mannger_UI管理器.GetMannger.音效_选取卡槽[Random.Range(0, Mannger_UI管理器.GetMannger.音效_选取卡槽.Count)]);
             }
         }
-        if (模式_战斗框)
+        if (模式_战斗框 && 资源_单位 != null)
         {
             bool bool_anycaonima = false;
 

@@ -42,13 +42,13 @@ public class Data_地图格子 : MonoBehaviour
     }
 
     /// <summary>
-    /// Click handler. Nothing happens without a selected card slot or when the current sun is below
-    /// the slot price, and that check also applies to the shovel.
+    /// Click handler. Nothing happens without a selected card slot that holds a unit or when the
+    /// current sun is below the slot price, and that check also applies to the shovel.
     /// </summary>
     public void 点击()
     {
         Data_卡槽 卡槽 = Mannger_UI管理器.GetMannger.全局_当前选择卡槽;
-        if (卡槽 != null)
+        if (卡槽 != null && 卡槽.资源_单位 != null)
         {
             if (Mannger_UI管理器.GetMannger.资源_阳光 >= 卡槽.资源_价格)
             {
@@ -105,8 +105,8 @@ public class Data_地图格子 : MonoBehaviour
                                 }
                             }
                         }
-                        // The later passes run only if the first pass removed nothing, so at most
-                        // one unit goes per click. Each pass stops at its first match.
+                        // Each later pass runs only if the passes before it removed nothing, so at
+                        // most one unit goes per click. Each pass stops at its first match.
                         if (!判断_最上)
                         {
                             for (int i = 0; i < 格子上单位表4.Length; i++)
@@ -124,6 +124,7 @@ public class Data_地图格子 : MonoBehaviour
                                                 {
                                                     单位.铲除 = true;
                                                     单位.生命值_当前值 = 0;
+                                                    判断_最上 = true;
                                                     break;
                                                 }
                                             }
@@ -202,6 +203,7 @@ public class Data_地图格子 : MonoBehaviour
                                                 {
                                                     单位.铲除 = true;
                                                     单位.生命值_当前值 = 0;
+                                                    判断_最上 = true;
                                                     break;
                                                 }
                                             }
@@ -566,6 +568,9 @@ public class Data_地图格子 : MonoBehaviour
                                 {
                                     种植类型 = "水中";
                                     判断 = true;
+                                    水路承载 = true;
+                                    种植高度 = 单位数据.判断_身高;
+                                    承载者 = 单位数据;
                                 }
                             }
                         }

@@ -337,9 +337,9 @@ public class Data_单位主属性 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// If the unit spawns over a water-bearing base, a collision type of default, low or
-	/// ground-hugging makes it ride that base. It then inherits the base's height and counts as
-	/// able to enter water.
+	/// If the unit spawns over a water-bearing base that the tile has not already given it, a
+	/// collision type of default, low or ground-hugging makes it ride that base. It then inherits
+	/// the base's height and counts as able to enter water.
 	/// </summary>
 	private void Start()
 	{
@@ -357,7 +357,7 @@ public class Data_单位主属性 : MonoBehaviour
 				continue;
 			}
 			Data_单位主属性 component = array[i].GetComponent<Data_单位主属性>();
-			if (!component.底座_水承载 || !(component != this))
+			if (!component.底座_水承载 || !(component != this) || component.承载单位.Contains(this))
 			{
 				continue;
 			}
@@ -946,7 +946,7 @@ public class Data_单位主属性 : MonoBehaviour
 		List<Data_卡槽> uI_卡牌框集 = Mannger_UI管理器.GetMannger.UI_卡牌框集;
 		for (int i = 0; i < uI_卡牌框集.Count; i++)
 		{
-			Data_单位主属性 component3 = uI_卡牌框集[i].资源_单位.GetComponent<Data_单位主属性>();
+			Data_单位主属性 component3 = (uI_卡牌框集[i].资源_单位 == null) ? null : uI_卡牌框集[i].资源_单位.GetComponent<Data_单位主属性>();
 			if (!(component3 != null) || !(component3.标签 == "霸王蕉") || !uI_卡牌框集[i].无法使用)
 			{
 				continue;

@@ -73,6 +73,16 @@ public class CardTests
         Assert.False(card.模式_被选卡框);
         Assert.Equal(100, card.资源_初始价格);
         Assert.False(empty.gameObject.activeSelf);
+        // Its picker returns it while it is selected: the battle card is left empty, and no frame,
+        // click or kill fails on it.
+        card.点击();
+        card.选卡关联.点击();
+        Engine.RunFrame(0.02f);
+        card.点击();
+        level.Tiles[(0, 2)].点击();
+        Scene.Hit(Scene.Spawn(level.Zombie, 5, 0), 500, 1, 2, 0, Scene.Spawn(level.Pea, 6, 0).gameObject);
+        Assert.Empty(Engine.ErrorsLogged);
+        Assert.Empty(Level.UnitsOn(level.Tiles[(0, 2)]));
     }
 
     [Fact]

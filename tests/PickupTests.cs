@@ -93,6 +93,8 @@ public class PickupTests
         Level.Run(1.9f);
         Assert.True(debris.落地次数 >= 2);
         Assert.NotEqual(0, debris.图像.eulerAngles.z);
+        // The spinning image moves only up and down over the root.
+        Assert.Equal(debris.transform.position.x, debris.图像.position.x, 4);
         Assert.True(debris.图像.GetComponent<SpriteRenderer>().color.a < 1);
         Level.Run(0.2f);
         Assert.True(debris == null);

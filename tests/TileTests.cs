@@ -62,11 +62,14 @@ public class TileTests
     [Fact]
     public void J8_a_water_tile_takes_water_cards_and_land_cards_on_a_water_bearing_base()
     {
-        var level = Level.Build();
+        var level = Level.Build(traySlots: 3);
         var lily = Layer(level, "莲叶", base_: true);
-        lily.GetComponent<Data_单位主属性>().底座_水承载 = true;
-        var cards = Scene.Battle(level, level.Pea, lily);
+        var pad = lily.GetComponent<Data_单位主属性>();
+        (pad.底座_水承载, pad.特性_可下水, pad.判断_身高) = (true, true, 0.4f);
+        level.Pea.GetComponent<Data_单位主属性>().判断_移动型单位 = true;
+        var cards = Scene.Battle(level, level.Pea, lily, Layer(level, "南瓜头", shell: true));
         (cards[1].种植_地面单位, cards[1].种植_水中单位, cards[1].种植_普通, cards[1].种植_底座) = (false, true, false, true);
+        (cards[2].种植_普通, cards[2].种植_外壳) = (false, true);
         var water = level.Tiles[(2, 3)];
         cards[0].点击();
         water.点击();
@@ -75,8 +78,15 @@ public class TileTests
         water.点击();
         cards[0].点击();
         water.点击();
-        Assert.Equal(new[] { "莲叶", "豌豆射手" }, Level.UnitsOn(water).Select(u => u.标签));
-        Assert.Equal(new[] { "种植植物_水中", "种植植物_水中" }, Scene.Sounds.Skip(2));
+        cards[2].点击();
+        water.点击();
+        Level.Run(0.1f);
+        var units = Level.UnitsOn(water);
+        Assert.Equal(new[] { "莲叶", "豌豆射手", "南瓜头" }, units.Select(u => u.标签));
+        // Both ride the base once each, at its height, the moving pea too, so it doesn't drown.
+        Assert.Equal(units.Skip(1), units[0].承载单位);
+        Assert.Equal(0.4f, units[1].判断_高度);
+        Assert.Equal(new[] { "种植植物_水中", "种植植物_水中", "种植植物_水中" }, Scene.Sounds.Skip(3));
     }
 
     [Fact]
@@ -230,5 +240,16 @@ public class TileTests
         tile.点击();
         Assert.Equal((false, true), (pea.铲除, pad.铲除));
         Assert.Same(level.Shovel, level.UI.全局_当前选择卡槽);
+        // One unit a click: the shell above the tile, the normal plant below it, never the base too.
+        Data_地图格子 upper = level.Tiles[(0, 2)], lower = level.Tiles[(2, 2)];
+        var shell = Scene.On(upper, Layer(level, "南瓜头", shell: true));
+        var shellBase = Scene.On(upper, Layer(level, "莲叶", base_: true));
+        var plant = Scene.On(lower, level.Pea);
+        var plantBase = Scene.On(lower, Layer(level, "莲叶", base_: true));
+        Input.mousePosition = upper.transform.position;
+        upper.点击();
+        Input.mousePosition = lower.transform.position + new Vector3(0, -0.2f, 0);
+        lower.点击();
+        Assert.Equal((true, false, true, false), (shell.铲除, shellBase.铲除, plant.铲除, plantBase.铲除));
     }
 }
