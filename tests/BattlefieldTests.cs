@@ -4,7 +4,7 @@ using Xunit;
 public class BattlefieldTests
 {
     [Fact]
-    public void J18_a_unit_entering_a_row_joins_that_row()
+    public void a_unit_entering_a_row_joins_that_row()
     {
         var level = Level.Build();
         var pea = Scene.Spawn(level.Pea, 0, Level.RowY(4) - 0.5f);
@@ -15,7 +15,7 @@ public class BattlefieldTests
     }
 
     [Fact]
-    public void J19_a_unit_in_water_that_cannot_swim_drowns_with_a_splash()
+    public void a_unit_in_water_that_cannot_swim_drowns_with_a_splash()
     {
         var level = Level.Build();
         level.Game.特效_水花.tag = "水花";
@@ -29,7 +29,7 @@ public class BattlefieldTests
     }
 
     [Fact]
-    public void J19_swimmers_and_flyers_stay_and_the_water_flag_follows_exit()
+    public void swimmers_and_flyers_stay_and_the_water_flag_follows_exit()
     {
         var level = Level.Build();
         var swimmer = Scene.Spawn(level.Zombie, 2, Level.RowY(3) - 0.5f);
@@ -44,7 +44,7 @@ public class BattlefieldTests
     }
 
     [Fact]
-    public void J20_a_camp_2_unit_reaching_the_loss_line_ends_the_game()
+    public void a_camp_2_unit_reaching_the_loss_line_ends_the_game()
     {
         var level = Level.Build();
         Scene.Spawn(level.Zombie, -1.5f, Level.RowY(2) - 0.8f);
@@ -55,7 +55,7 @@ public class BattlefieldTests
     }
 
     [Fact]
-    public void J20_the_loss_line_ignores_a_paused_game_a_weakened_enemy_and_its_own_camp()
+    public void the_loss_line_ignores_a_paused_game_a_weakened_enemy_and_its_own_camp()
     {
         var level = Level.Build();
         level.Game.游戏属性_游戏速度 = 0;

@@ -4,7 +4,7 @@ using Xunit;
 public class CardTests
 {
     [Fact]
-    public void J1_picking_a_card_fills_the_first_free_slot_and_a_second_click_returns_it()
+    public void picking_a_card_fills_the_first_free_slot_and_a_second_click_returns_it()
     {
         var level = Level.Build();
         var picker = level.Pickers.GetChild(0).GetComponent<Data_卡槽>();
@@ -23,7 +23,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J1_with_every_slot_full_a_pick_does_nothing()
+    public void with_every_slot_full_a_pick_does_nothing()
     {
         var level = Level.Build(traySlots: 1);
         level.Pickers.GetChild(0).GetComponent<Data_卡槽>().点击();
@@ -34,7 +34,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J2_clicking_a_filled_tray_slot_empties_it_and_unselects_its_picker()
+    public void clicking_a_filled_tray_slot_empties_it_and_unselects_its_picker()
     {
         var level = Level.Build();
         var picker = level.Pickers.GetChild(0).GetComponent<Data_卡槽>();
@@ -46,7 +46,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J3_an_info_entry_toggles_its_selection_and_the_info_panel()
+    public void an_info_entry_toggles_its_selection_and_the_info_panel()
     {
         var level = Level.Build();
         var entry = level.Card(null, null, 0, 0);
@@ -64,7 +64,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J4_starting_the_battle_makes_battle_cards_and_drops_empty_slots()
+    public void starting_the_battle_makes_battle_cards_and_drops_empty_slots()
     {
         var level = Level.Build(traySlots: 3);
         var empty = level.UI.UI_卡牌框集[1];
@@ -86,7 +86,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J5_a_ready_affordable_card_is_the_one_selection_and_a_second_click_clears_it()
+    public void a_ready_affordable_card_is_the_one_selection_and_a_second_click_clears_it()
     {
         var level = Level.Build();
         var cards = Scene.Battle(level, level.Pea, level.Sunflower);
@@ -100,7 +100,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J5_a_card_cooling_down_or_short_of_sun_plays_the_error_sound()
+    public void a_card_cooling_down_or_short_of_sun_plays_the_error_sound()
     {
         var level = Level.Build();
         var cards = Scene.Battle(level, level.Pea, level.Sunflower);
@@ -113,7 +113,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J5_in_sandbox_mode_selection_shows_the_stats_and_deselection_clears_them()
+    public void in_sandbox_mode_selection_shows_the_stats_and_deselection_clears_them()
     {
         var level = Level.Build();
         level.UI.沙盒模式 = true;
@@ -127,7 +127,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J5_a_霸王蕉_card_with_two_on_the_field_is_refused_outside_sandbox()
+    public void a_霸王蕉_card_with_two_on_the_field_is_refused_outside_sandbox()
     {
         var level = Level.Build();
         var banana = level.Unit("霸王蕉");
@@ -142,7 +142,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J6_the_card_shows_its_frame_cooldown_and_what_it_lacks()
+    public void the_card_shows_its_frame_cooldown_and_what_it_lacks()
     {
         var level = Level.Build();
         var card = Scene.Battle(level, level.Pea)[0];
@@ -160,7 +160,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J6_each_seedling_on_the_field_takes_10_off_the_hunter_down_to_0()
+    public void each_seedling_on_the_field_takes_10_off_the_hunter_down_to_0()
     {
         var level = Level.Build();
         var card = Scene.Battle(level, level.Unit("迅猛萝猎手"))[0];
@@ -178,7 +178,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J7_the_endless_save_flag_unlocks_霸王蕉_at_start()
+    public void the_endless_save_flag_unlocks_霸王蕉_at_start()
     {
         var level = Level.Build();
         PlayerPrefs.SetInt("无尽存档_霸王蕉", 1);
@@ -194,7 +194,7 @@ public class CardTests
     }
 
     [Fact]
-    public void J7_kills_of_camp_2_units_unlock_a_locked_霸王蕉_card_at_20()
+    public void kills_of_camp_2_units_unlock_a_locked_霸王蕉_card_at_20()
     {
         var level = Level.Build();
         var picker = level.Picker(level.Unit("霸王蕉"), 18, 5);

@@ -20,7 +20,7 @@ public class EffectTests
     [InlineData("蝴蝶兰加速")]
     [InlineData("魔法柠檬BUFF")]
     [InlineData("黑暗骑士守护")]
-    public void J25_a_buff_effect_loops_follows_its_unit_and_goes_when_the_buff_runs_out(string buff)
+    public void a_buff_effect_loops_follows_its_unit_and_goes_when_the_buff_runs_out(string buff)
     {
         var level = Level.Build();
         var unit = Scene.Spawn(level.Pea, 0, 0);
@@ -36,7 +36,7 @@ public class EffectTests
     }
 
     [Fact]
-    public void J25_a_buff_effect_goes_with_its_unit_or_on_a_DEATH_frame_event()
+    public void a_buff_effect_goes_with_its_unit_or_on_a_DEATH_frame_event()
     {
         var level = Level.Build();
         var unit = Scene.Spawn(level.Pea, 0, 0);
@@ -54,7 +54,7 @@ public class EffectTests
     }
 
     [Fact]
-    public void J26_the_space_ai_goes_once_its_owner_is_gone()
+    public void the_space_ai_goes_once_its_owner_is_gone()
     {
         Level.Build();
         var owner = new GameObject("主人");
@@ -69,7 +69,7 @@ public class EffectTests
     }
 
     [Fact]
-    public void J27_a_projectile_lifetime_counts_down_in_game_time()
+    public void a_projectile_lifetime_counts_down_in_game_time()
     {
         var level = Level.Build();
         var bullet = Level.Part<Data_子弹主属性>("子弹", null);
@@ -84,7 +84,7 @@ public class EffectTests
     }
 
     [Fact]
-    public void J28_the_animation_relay_switches_the_collider_on_and_removes_the_projectile()
+    public void the_animation_relay_switches_the_collider_on_and_removes_the_projectile()
     {
         Level.Build();
         var collider = Level.Part<BoxCollider2D>("子弹", null);
@@ -101,7 +101,7 @@ public class EffectTests
     }
 
     [Fact]
-    public void J29_an_encyclopedia_entry_shows_its_picture_and_once_pressed_fills_the_panel()
+    public void an_encyclopedia_entry_shows_its_picture_and_once_pressed_fills_the_panel()
     {
         var level = Level.Build();
         var entry = Level.Part<Data_图鉴主属性>("图鉴", null);

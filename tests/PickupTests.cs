@@ -12,7 +12,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J14_sky_sun_falls_waits_and_a_click_collects_it_once()
+    public void sky_sun_falls_waits_and_a_click_collects_it_once()
     {
         var level = Level.Build();
         var sun = Sun(level, sky: true, y: 1);
@@ -29,7 +29,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J14_thrown_sun_collects_itself_on_landing_and_sun_left_alone_fades_out()
+    public void thrown_sun_collects_itself_on_landing_and_sun_left_alone_fades_out()
     {
         var level = Level.Build();
         Sun(level, sky: false, y: 0.5f);
@@ -43,7 +43,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J15_the_warning_caption_shrinks_to_1_5_shakes_warns_once_and_goes()
+    public void the_warning_caption_shrinks_to_1_5_shakes_warns_once_and_goes()
     {
         Level.Build();
         var caption = Level.Part<Data_字幕>("字幕", null);
@@ -61,7 +61,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J16_floating_text_bounces_sorts_by_height_fades_and_goes_in_one_second()
+    public void floating_text_bounces_sorts_by_height_fades_and_goes_in_one_second()
     {
         Level.Build();
         var text = Level.Part<Canvas>("字幕", null).gameObject.AddComponent<Data_嘈杂石榴字幕主属性>();
@@ -86,7 +86,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J17_debris_flies_spins_bounces_twice_fades_and_goes_in_2_seconds()
+    public void debris_flies_spins_bounces_twice_fades_and_goes_in_2_seconds()
     {
         Level.Build();
         var debris = Debris(0, 0);
@@ -101,7 +101,7 @@ public class PickupTests
     }
 
     [Fact]
-    public void J17_debris_landing_in_water_splashes_and_goes()
+    public void debris_landing_in_water_splashes_and_goes()
     {
         var level = Level.Build();
         level.Game.特效_水花.tag = "水花";

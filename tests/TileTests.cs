@@ -13,7 +13,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J8_planting_places_the_unit_below_the_tile_pays_and_restarts_the_cooldown()
+    public void planting_places_the_unit_below_the_tile_pays_and_restarts_the_cooldown()
     {
         var level = Level.Build();
         var card = Scene.Battle(level, level.Pea)[0];
@@ -31,7 +31,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J8_moving_units_stand_0_3_lower()
+    public void moving_units_stand_0_3_lower()
     {
         var level = Level.Build();
         level.Sunflower.GetComponent<Data_单位主属性>().判断_移动型单位 = true;
@@ -41,7 +41,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J8_each_layer_holds_one_unit_and_a_refused_plant_costs_nothing()
+    public void each_layer_holds_one_unit_and_a_refused_plant_costs_nothing()
     {
         var level = Level.Build();
         var cards = Scene.Battle(level, level.Pea, Layer(level, "南瓜头", shell: true));
@@ -60,7 +60,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J8_a_water_tile_takes_water_cards_and_land_cards_on_a_water_bearing_base()
+    public void a_water_tile_takes_water_cards_and_land_cards_on_a_water_bearing_base()
     {
         var level = Level.Build(traySlots: 3);
         var lily = Layer(level, "莲叶", base_: true);
@@ -90,7 +90,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J8_a_coffee_bean_needs_a_unit_in_state_sj_and_a_free_bean_layer()
+    public void a_coffee_bean_needs_a_unit_in_state_sj_and_a_free_bean_layer()
     {
         var level = Level.Build();
         var card = Scene.Battle(level, Layer(level, "咖啡豆", bean: true))[0];
@@ -110,7 +110,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J9_sandbox_planting_takes_the_sandbox_values_keeps_the_card_and_can_stack()
+    public void sandbox_planting_takes_the_sandbox_values_keeps_the_card_and_can_stack()
     {
         var level = Level.Build();
         var ui = level.UI;
@@ -132,7 +132,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J10_a_purple_card_replaces_its_base_unit_and_needs_one()
+    public void a_purple_card_replaces_its_base_unit_and_needs_one()
     {
         var level = Level.Build();
         var card = Scene.Battle(level, level.Unit("机枪豌豆"))[0];
@@ -149,7 +149,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J10_the_sniper_takes_any_green_pea_and_忧郁菇_keeps_the_coffee_bean()
+    public void the_sniper_takes_any_green_pea_and_忧郁菇_keeps_the_coffee_bean()
     {
         var level = Level.Build();
         var cards = Scene.Battle(level, level.Unit("狙击豌豆"), level.Unit("忧郁菇"));
@@ -167,7 +167,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J11_a_snake_grass_card_adds_a_head_up_to_3()
+    public void a_snake_grass_card_adds_a_head_up_to_3()
     {
         var level = Level.Build();
         var prefab = level.Unit("蛇草");
@@ -188,7 +188,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J12_a_pea_planted_near_the_godfather_gets_its_buff()
+    public void a_pea_planted_near_the_godfather_gets_its_buff()
     {
         var level = Level.Build();
         var godfather = level.Unit("豌豆教父");
@@ -205,7 +205,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J13_the_shovel_digs_the_normal_layer_first_above_the_tile_and_the_shell_below()
+    public void the_shovel_digs_the_normal_layer_first_above_the_tile_and_the_shell_below()
     {
         var level = Level.Build();
         level.Shovel.资源_单位.tag = "铲子";
@@ -227,7 +227,7 @@ public class TileTests
     }
 
     [Fact]
-    public void J13_units_that_cannot_be_dug_stay_the_base_goes_last_and_sandbox_keeps_the_shovel()
+    public void units_that_cannot_be_dug_stay_the_base_goes_last_and_sandbox_keeps_the_shovel()
     {
         var level = Level.Build();
         level.UI.沙盒模式 = true;

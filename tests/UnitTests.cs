@@ -4,7 +4,7 @@ using Xunit;
 public class UnitTests
 {
     [Fact]
-    public void J21_a_spawned_unit_keeps_its_start_joins_the_field_and_rides_a_water_base()
+    public void a_spawned_unit_keeps_its_start_joins_the_field_and_rides_a_water_base()
     {
         var level = Level.Build();
         var padPrefab = level.Unit("莲叶");
@@ -25,7 +25,7 @@ public class UnitTests
     }
 
     [Fact]
-    public void J22_status_effects_keep_the_longer_duration_count_down_and_combine()
+    public void status_effects_keep_the_longer_duration_count_down_and_combine()
     {
         var level = Level.Build();
         var pea = Scene.Spawn(level.Pea, 0, 0);
@@ -41,7 +41,7 @@ public class UnitTests
     }
 
     [Fact]
-    public void J22_non_physical_units_take_only_the_hurt_flash()
+    public void non_physical_units_take_only_the_hurt_flash()
     {
         var level = Level.Build();
         var ghost = Scene.Spawn(level.Pea, 0, 0);
@@ -52,7 +52,7 @@ public class UnitTests
     }
 
     [Fact]
-    public void J23_armour_soaks_first_and_the_rest_passes_resistances_to_health()
+    public void armour_soaks_first_and_the_rest_passes_resistances_to_health()
     {
         var level = Level.Build();
         var zombie = Scene.Spawn(level.Zombie, 0, 0);
@@ -66,7 +66,7 @@ public class UnitTests
     }
 
     [Fact]
-    public void J23_rear_hits_pass_front_armour_friends_do_no_harm_and_the_invincible_take_none()
+    public void rear_hits_pass_front_armour_friends_do_no_harm_and_the_invincible_take_none()
     {
         var level = Level.Build();
         var zombie = Scene.Spawn(level.Zombie, 0, 0);
@@ -82,7 +82,7 @@ public class UnitTests
     }
 
     [Fact]
-    public void J24_a_removed_mushroom_makes_the_row_revenge_mushroom_attack_ahead_in_range()
+    public void a_removed_mushroom_makes_the_row_revenge_mushroom_attack_ahead_in_range()
     {
         var level = Level.Build();
         var prefab = level.Unit("复仇菇");
