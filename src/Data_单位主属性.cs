@@ -316,22 +316,22 @@ public class Data_单位主属性 : MonoBehaviour
 		{
 			return;
 		}
-		List<Data_单位主属性> list = Mannger_游戏管理器.GetMannger.单位集_获取(判断_行);
-		for (int i = 0; i < list.Count; i++)
+		List<Data_单位主属性> 行单位集 = Mannger_游戏管理器.GetMannger.单位集_获取(判断_行);
+		for (int i = 0; i < 行单位集.Count; i++)
 		{
-			if (list[i] == null || !(list[i].标签 == "复仇菇"))
+			if (行单位集[i] == null || 行单位集[i].标签 != "复仇菇")
 			{
 				continue;
 			}
-			string 状态 = list[i].状态机_状态;
+			string 状态 = 行单位集[i].状态机_状态;
 			if (状态 != "stand" && 状态 != "attack")
 			{
 				continue;
 			}
-			AI_复仇菇ai component = list[i].GetComponent<AI_复仇菇ai>();
-			if (component != null)
+			AI_复仇菇ai 复仇菇ai = 行单位集[i].GetComponent<AI_复仇菇ai>();
+			if (复仇菇ai != null)
 			{
-				component.复仇菇攻击();
+				复仇菇ai.复仇菇攻击();
 			}
 		}
 	}
@@ -345,27 +345,26 @@ public class Data_单位主属性 : MonoBehaviour
 	{
 		if (!无尽创建)
 		{
-			初始位置 = (Vector2)transform.position;
+			初始位置 = transform.position;
 		}
 		Mannger_游戏管理器.GetMannger.Obj总单位集.Add(this);
 		攻击_初始伤害值 = 攻击_伤害值;
-		Collider2D[] array = Physics2D.OverlapPointAll((Vector2)transform.position);
-		for (int i = 0; i < array.Length; i++)
+		Collider2D[] 脚下单位表 = Physics2D.OverlapPointAll(transform.position);
+		for (int i = 0; i < 脚下单位表.Length; i++)
 		{
-			if (!(array[i].tag == "单位"))
+			if (脚下单位表[i].tag != "单位")
 			{
 				continue;
 			}
-			Data_单位主属性 component = array[i].GetComponent<Data_单位主属性>();
-			if (!component.底座_水承载 || !(component != this) || component.承载单位.Contains(this))
+			Data_单位主属性 底座 = 脚下单位表[i].GetComponent<Data_单位主属性>();
+			if (!底座.底座_水承载 || 底座 == this || 底座.承载单位.Contains(this))
 			{
 				continue;
 			}
-			单位_碰撞类型 val = 判断_碰撞类型;
-			if (val == default(单位_碰撞类型) || val == 单位_碰撞类型.低矮 || val == 单位_碰撞类型.伏地)
+			if (判断_碰撞类型 == 单位_碰撞类型.普通 || 判断_碰撞类型 == 单位_碰撞类型.低矮 || 判断_碰撞类型 == 单位_碰撞类型.伏地)
 			{
-				component.承载单位.Add(this);
-				判断_高度 = component.判断_身高;
+				底座.承载单位.Add(this);
+				判断_高度 = 底座.判断_身高;
 				特性_可下水 = true;
 				break;
 			}
@@ -406,7 +405,7 @@ public class Data_单位主属性 : MonoBehaviour
 		GameObject 特效_水花 = Mannger_游戏管理器.GetMannger.特效_水花;
 		if (特效_水花 != null)
 		{
-			Instantiate(特效_水花, transform.position, Quaternion.identity).transform.localScale = (Vector3)new Vector2(判断_体型 * 0.2f + 0.5f, 判断_体型 * 0.2f + 0.5f);
+			Instantiate(特效_水花, transform.position, Quaternion.identity).transform.localScale = new Vector2(判断_体型 * 0.2f + 0.5f, 判断_体型 * 0.2f + 0.5f);
 		}
 		Destroy(gameObject);
 	}
@@ -418,14 +417,14 @@ public class Data_单位主属性 : MonoBehaviour
 	/// </summary>
 	private void 定义_状态定义()
 	{
-		BoxCollider2D component = GetComponent<BoxCollider2D>();
-		if (component != null)
+		BoxCollider2D 碰撞箱 = GetComponent<BoxCollider2D>();
+		if (碰撞箱 != null)
 		{
 			// The collider height is scaled by the Y modifier and divided by the size modifier,
 			// presumably to cancel the transform's scale. Its offset is kept at half the height so
 			// the bottom stays put.
-			component.offset = new Vector2(component.offset.x, 属性修正_Y碰撞体 / 2f / 属性修正_尺寸);
-			component.size = new Vector2(component.size.x, 属性修正_Y碰撞体 / 属性修正_尺寸);
+			碰撞箱.offset = new Vector2(碰撞箱.offset.x, 属性修正_Y碰撞体 / 2f / 属性修正_尺寸);
+			碰撞箱.size = new Vector2(碰撞箱.size.x, 属性修正_Y碰撞体 / 属性修正_尺寸);
 		}
 		// Damage restarts from the value captured in Start. Without this reset, the per-stack
 		// bonuses below would accumulate every frame.
@@ -654,126 +653,126 @@ public class Data_单位主属性 : MonoBehaviour
 	/// </summary>
 	private void 事件响应_状态(object[] A)
 	{
-		string text = A[0].ToString();
-		float num = (float)A[1];
-		if (特性_非实体单位 && !(text == "受伤"))
+		string 状态名 = A[0].ToString();
+		float 持续时间 = (float)A[1];
+		if (特性_非实体单位 && 状态名 != "受伤")
 		{
 			return;
 		}
-		switch (text)
+		switch (状态名)
 		{
 		case "受伤":
-			if (num > 状态_受伤)
+			if (持续时间 > 状态_受伤)
 			{
-				状态_受伤 = num;
+				状态_受伤 = 持续时间;
 			}
 			break;
 		case "榴莲毒素":
-			if (num > 状态_榴莲毒素)
+			if (持续时间 > 状态_榴莲毒素)
 			{
-				状态_榴莲毒素 = num;
+				状态_榴莲毒素 = 持续时间;
 			}
 			break;
 		case "冰冻":
-			if (num > 状态_冰冻)
+			if (持续时间 > 状态_冰冻)
 			{
-				状态_冰冻 = num;
+				状态_冰冻 = 持续时间;
 			}
 			break;
 		case "蝴蝶兰加速":
-			if (num > 状态_蝴蝶兰加速)
+			if (持续时间 > 状态_蝴蝶兰加速)
 			{
-				状态_蝴蝶兰加速 = num;
+				状态_蝴蝶兰加速 = 持续时间;
 			}
 			break;
 		case "荆棘魔地刺休眠":
-			if (num > 状态_荆棘魔地刺休眠)
+			if (持续时间 > 状态_荆棘魔地刺休眠)
 			{
-				状态_荆棘魔地刺休眠 = num;
+				状态_荆棘魔地刺休眠 = 持续时间;
 			}
 			break;
 		case "双子向日葵BUFF":
-			if (num > 状态_双子向日葵BUFF)
+			if (持续时间 > 状态_双子向日葵BUFF)
 			{
-				状态_双子向日葵BUFF = num;
+				状态_双子向日葵BUFF = 持续时间;
 			}
 			break;
 		case "恶魔坚果墙诅咒":
-			if (num > 状态_恶魔坚果墙诅咒)
+			if (持续时间 > 状态_恶魔坚果墙诅咒)
 			{
-				状态_恶魔坚果墙诅咒 = num;
+				状态_恶魔坚果墙诅咒 = 持续时间;
 			}
 			break;
 		case "狙击豌豆瞄准标志":
-			if (num > 状态_狙击豌豆瞄准标志)
+			if (持续时间 > 状态_狙击豌豆瞄准标志)
 			{
-				状态_狙击豌豆瞄准标志 = num;
+				状态_狙击豌豆瞄准标志 = 持续时间;
 			}
 			break;
 		case "Z射线":
-			if (num > 状态_Z射线)
+			if (持续时间 > 状态_Z射线)
 			{
-				状态_Z射线 = num;
+				状态_Z射线 = 持续时间;
 			}
 			break;
 		case "黑暗骑士守护":
-			if (num > 状态_黑暗骑士守护)
+			if (持续时间 > 状态_黑暗骑士守护)
 			{
-				状态_黑暗骑士守护 = num;
+				状态_黑暗骑士守护 = 持续时间;
 			}
 			break;
 		case "嘈杂石榴BUFF":
-			if (num > 状态_嘈杂石榴BUFF)
+			if (持续时间 > 状态_嘈杂石榴BUFF)
 			{
-				状态_嘈杂石榴BUFF = num;
+				状态_嘈杂石榴BUFF = 持续时间;
 			}
 			break;
 		case "豌豆田BUFF":
-			if (num > 状态_豌豆田BUFF)
+			if (持续时间 > 状态_豌豆田BUFF)
 			{
-				状态_豌豆田BUFF = num;
+				状态_豌豆田BUFF = 持续时间;
 			}
 			break;
 		case "天使棉BUFF":
-			if (num > 状态_天使棉BUFF)
+			if (持续时间 > 状态_天使棉BUFF)
 			{
-				状态_天使棉BUFF = num;
+				状态_天使棉BUFF = 持续时间;
 			}
 			break;
 		case "豌豆教父BUFF":
-			if (num > 状态_豌豆教父BUFF)
+			if (持续时间 > 状态_豌豆教父BUFF)
 			{
-				状态_豌豆教父BUFF = num;
+				状态_豌豆教父BUFF = 持续时间;
 			}
 			break;
 		case "魅惑":
-			if (num > 状态_魅惑)
+			if (持续时间 > 状态_魅惑)
 			{
-				状态_魅惑 = num;
+				状态_魅惑 = 持续时间;
 			}
 			break;
 		case "电磁":
-			if (num > 状态_电磁)
+			if (持续时间 > 状态_电磁)
 			{
-				状态_电磁 = num;
+				状态_电磁 = 持续时间;
 			}
 			break;
 		case "油糊地衣油糊":
-			if (num > 状态_油糊地衣油糊)
+			if (持续时间 > 状态_油糊地衣油糊)
 			{
-				状态_油糊地衣油糊 = num;
+				状态_油糊地衣油糊 = 持续时间;
 			}
 			break;
 		case "魔法柠檬BUFF":
-			if (num > 状态_魔法柠檬BUFF)
+			if (持续时间 > 状态_魔法柠檬BUFF)
 			{
-				状态_魔法柠檬BUFF = num;
+				状态_魔法柠檬BUFF = 持续时间;
 			}
 			break;
 		case "史莱姆点燃":
-			if (num > 状态_史莱姆点燃)
+			if (持续时间 > 状态_史莱姆点燃)
 			{
-				状态_史莱姆点燃 = num;
+				状态_史莱姆点燃 = 持续时间;
 			}
 			break;
 		}
@@ -790,174 +789,174 @@ public class Data_单位主属性 : MonoBehaviour
 		{
 			return;
 		}
-		float num = (float)A[0];
-		int num2 = (int)A[1];
-		int num3 = (int)A[2];
-		int num4 = (int)A[3];
-		bool flag = (bool)A[4];
-		GameObject val = (GameObject)A[5];
-		bool flag2 = false;
+		float 伤害 = (float)A[0];
+		int 伤害类型 = (int)A[1];
+		int 伤害属性 = (int)A[2];
+		int 伤害方式 = (int)A[3];
+		bool 无视防具 = (bool)A[4];
+		GameObject 伤害来源 = (GameObject)A[5];
+		bool 背后攻击 = false;
 		// With front-only armour, a hit of delivery kind 0, 1, 2 or 4 from behind the facing
 		// direction skips the armour entirely. A source exactly level in x also counts as behind.
 		if (防具_特性_仅前端保护)
 		{
-			if (num4 == 0 || num4 == 1 || num4 == 2 || num4 == 4)
+			if (伤害方式 == 0 || 伤害方式 == 1 || 伤害方式 == 2 || 伤害方式 == 4)
 			{
-				if (判断_当前方向 > 0f && val.transform.position.x <= transform.position.x)
+				if (判断_当前方向 > 0f && 伤害来源.transform.position.x <= transform.position.x)
 				{
-					flag2 = true;
+					背后攻击 = true;
 				}
-				if (判断_当前方向 < 0f && val.transform.position.x >= transform.position.x)
+				if (判断_当前方向 < 0f && 伤害来源.transform.position.x >= transform.position.x)
 				{
-					flag2 = true;
+					背后攻击 = true;
 				}
 			}
 		}
 		// Armour only soaks while it has value and a name. The bypass flag or a rear hit sends the
 		// full amount straight to health.
-		if (防具_当前值 > 0f && 防具_名称 != "" && !flag && !flag2)
+		if (防具_当前值 > 0f && 防具_名称 != "" && !无视防具 && !背后攻击)
 		{
-			switch (num2)
+			switch (伤害类型)
 			{
 			case 1:
-				num *= 防具_修正_穿刺抗性;
+				伤害 *= 防具_修正_穿刺抗性;
 				break;
 			case 2:
-				num *= 防具_修正_钝击抗性;
+				伤害 *= 防具_修正_钝击抗性;
 				break;
 			case 3:
-				num *= 防具_修正_爆炸抗性 * 状态_爆炸抗性;
+				伤害 *= 防具_修正_爆炸抗性 * 状态_爆炸抗性;
 				break;
 			case 0:
-				num *= 防具_修正_切割抗性;
+				伤害 *= 防具_修正_切割抗性;
 				break;
 			}
-			switch (num3)
+			switch (伤害属性)
 			{
 			case 4:
-				num *= 状态_魔法抗性;
+				伤害 *= 状态_魔法抗性;
 				break;
 			case 2:
-				num *= 防具_修正_物理抗性 * 状态_物理抗性 * 状态_防具物理抗性;
+				伤害 *= 防具_修正_物理抗性 * 状态_物理抗性 * 状态_防具物理抗性;
 				break;
 			case 5:
-				num *= 状态_火焰抗性;
+				伤害 *= 状态_火焰抗性;
 				break;
 			}
 			if (特性_不受友方伤害)
 			{
-				Data_单位主属性 component = val.GetComponent<Data_单位主属性>();
-				if (component != null && 判断_阵营 == component.判断_阵营)
+				Data_单位主属性 来源单位 = 伤害来源.GetComponent<Data_单位主属性>();
+				if (来源单位 != null && 判断_阵营 == 来源单位.判断_阵营)
 				{
-					num *= 0f;
+					伤害 *= 0f;
 				}
 			}
 			// Armour absorbs up to its remaining value and the excess carries over. For example,
 			// 30 armour hit for 50 leaves 0 armour and 20 damage for health, before health
 			// resistances.
-			if (防具_当前值 >= num)
+			if (防具_当前值 >= 伤害)
 			{
-				防具_当前值 -= num;
-				num = 0f;
+				防具_当前值 -= 伤害;
+				伤害 = 0f;
 			}
 			else
 			{
-				num -= 防具_当前值;
+				伤害 -= 防具_当前值;
 				防具_当前值 = 0f;
 			}
 		}
 		// The rear test is repeated because the earlier one only runs for front-armoured units.
 		// Frontal physical hits of delivery kind 2 or 4 then get the frontal resistance as well.
-		if (num > 0f)
+		if (伤害 > 0f)
 		{
-			if (判断_当前方向 > 0f && val.transform.position.x <= transform.position.x)
+			if (判断_当前方向 > 0f && 伤害来源.transform.position.x <= transform.position.x)
 			{
-				flag2 = true;
+				背后攻击 = true;
 			}
-			if (判断_当前方向 < 0f && val.transform.position.x >= transform.position.x)
+			if (判断_当前方向 < 0f && 伤害来源.transform.position.x >= transform.position.x)
 			{
-				flag2 = true;
+				背后攻击 = true;
 			}
-			if (num3 == 2 && !flag2 && (num4 == 2 || num4 == 4))
+			if (伤害属性 == 2 && !背后攻击 && (伤害方式 == 2 || 伤害方式 == 4))
 			{
-				num *= 属性修正_正面物理抗性;
+				伤害 *= 属性修正_正面物理抗性;
 			}
-			switch (num2)
+			switch (伤害类型)
 			{
 			case 1:
-				num *= 属性修正_穿刺抗性;
+				伤害 *= 属性修正_穿刺抗性;
 				break;
 			case 2:
-				num *= 属性修正_钝击抗性;
+				伤害 *= 属性修正_钝击抗性;
 				break;
 			case 3:
-				num *= 属性修正_爆炸抗性 * 状态_爆炸抗性;
+				伤害 *= 属性修正_爆炸抗性 * 状态_爆炸抗性;
 				break;
 			case 0:
-				num *= 属性修正_切割抗性;
+				伤害 *= 属性修正_切割抗性;
 				break;
 			}
-			switch (num3)
+			switch (伤害属性)
 			{
 			case 4:
-				num *= 属性修正_元素抗性;
-				num *= 状态_魔法抗性;
+				伤害 *= 属性修正_元素抗性;
+				伤害 *= 状态_魔法抗性;
 				break;
 			case 3:
-				num *= 属性修正_毒液抗性;
+				伤害 *= 属性修正_毒液抗性;
 				break;
 			case 2:
-				num *= 属性修正_物理抗性 * 状态_物理抗性;
+				伤害 *= 属性修正_物理抗性 * 状态_物理抗性;
 				break;
 			case 5:
-				num *= 属性修正_火焰抗性 * 状态_火焰抗性;
+				伤害 *= 属性修正_火焰抗性 * 状态_火焰抗性;
 				break;
 			}
-			if (num4 == 1 || num4 == 0)
+			if (伤害方式 == 1 || 伤害方式 == 0)
 			{
-				num *= 属性修正_近战抗性;
+				伤害 *= 属性修正_近战抗性;
 			}
 			if (特性_不受友方伤害)
 			{
-				Data_单位主属性 component2 = val.GetComponent<Data_单位主属性>();
-				if (component2 != null && 判断_阵营 == component2.判断_阵营)
+				Data_单位主属性 来源单位 = 伤害来源.GetComponent<Data_单位主属性>();
+				if (来源单位 != null && 判断_阵营 == 来源单位.判断_阵营)
 				{
-					num *= 0f;
+					伤害 *= 0f;
 				}
 			}
 			// Multipliers stack as a product. For example, 20 damage × pierce 0.5 × received 1 ×
 			// state resistance 0.75 takes 7.5 health.
-			num *= 属性修正_受到伤害 * 状态_伤害抗性;
-			生命值_当前值 -= num;
+			伤害 *= 属性修正_受到伤害 * 状态_伤害抗性;
+			生命值_当前值 -= 伤害;
 		}
 		// Kill counting only happens once per unit, for camp 2 at or below the critical health,
 		// and only when the finishing hit has delivery kind 0.
-		if (!(生命值_当前值 <= 生命值_临界值) || 判断_已死亡 || num4 != 0 || 判断_阵营 != 2)
+		if (!(生命值_当前值 <= 生命值_临界值) || 判断_已死亡 || 伤害方式 != 0 || 判断_阵营 != 2)
 		{
 			return;
 		}
 		判断_已死亡 = true;
-		if (!(Mannger_UI管理器.GetMannger != null))
+		if (Mannger_UI管理器.GetMannger == null)
 		{
 			return;
 		}
 		// Each such kill adds 1 to the starting price of every locked card with that tag. At 20
 		// the card unlocks, its price becomes 300 and its image is swapped.
-		List<Data_卡槽> uI_卡牌框集 = Mannger_UI管理器.GetMannger.UI_卡牌框集;
-		for (int i = 0; i < uI_卡牌框集.Count; i++)
+		List<Data_卡槽> 卡牌框集 = Mannger_UI管理器.GetMannger.UI_卡牌框集;
+		for (int i = 0; i < 卡牌框集.Count; i++)
 		{
-			Data_单位主属性 component3 = (uI_卡牌框集[i].资源_单位 == null) ? null : uI_卡牌框集[i].资源_单位.GetComponent<Data_单位主属性>();
-			if (!(component3 != null) || !(component3.标签 == "霸王蕉") || !uI_卡牌框集[i].无法使用)
+			Data_单位主属性 卡牌单位 = (卡牌框集[i].资源_单位 == null) ? null : 卡牌框集[i].资源_单位.GetComponent<Data_单位主属性>();
+			if (卡牌单位 == null || 卡牌单位.标签 != "霸王蕉" || !卡牌框集[i].无法使用)
 			{
 				continue;
 			}
 			Debug.Log(3);
-			uI_卡牌框集[i].资源_初始价格++;
-			if (uI_卡牌框集[i].资源_初始价格 >= 20)
+			卡牌框集[i].资源_初始价格++;
+			if (卡牌框集[i].资源_初始价格 >= 20)
 			{
-				uI_卡牌框集[i].资源_初始价格 = 300;
-				uI_卡牌框集[i].资源_图像 = uI_卡牌框集[i].资源_图像2;
-				uI_卡牌框集[i].无法使用 = false;
+				卡牌框集[i].资源_初始价格 = 300;
+				卡牌框集[i].资源_图像 = 卡牌框集[i].资源_图像2;
+				卡牌框集[i].无法使用 = false;
 			}
 		}
 	}
@@ -972,47 +971,46 @@ public class Data_单位主属性 : MonoBehaviour
 		{
 			return;
 		}
-		float num = (float)A[0];
-		int num2 = (int)A[1];
-		int num3 = (int)A[2];
-		int num4 = (int)A[3];
-		GameObject val = (GameObject)A[4];
-		switch (num2)
+		float 伤害 = (float)A[0];
+		int 伤害类型 = (int)A[1];
+		int 伤害属性 = (int)A[2];
+		GameObject 伤害来源 = (GameObject)A[4];
+		switch (伤害类型)
 		{
 		case 1:
-			num *= 防具_修正_穿刺抗性;
+			伤害 *= 防具_修正_穿刺抗性;
 			break;
 		case 2:
-			num *= 防具_修正_钝击抗性;
+			伤害 *= 防具_修正_钝击抗性;
 			break;
 		case 3:
-			num *= 防具_修正_爆炸抗性 * 状态_爆炸抗性;
+			伤害 *= 防具_修正_爆炸抗性 * 状态_爆炸抗性;
 			break;
 		case 0:
-			num *= 防具_修正_切割抗性;
+			伤害 *= 防具_修正_切割抗性;
 			break;
 		}
-		switch (num3)
+		switch (伤害属性)
 		{
 		case 5:
-			num *= 状态_火焰抗性;
+			伤害 *= 状态_火焰抗性;
 			break;
 		case 4:
-			num *= 状态_魔法抗性;
+			伤害 *= 状态_魔法抗性;
 			break;
 		case 2:
-			num *= 防具_修正_物理抗性 * 状态_物理抗性 * 状态_防具物理抗性;
+			伤害 *= 防具_修正_物理抗性 * 状态_物理抗性 * 状态_防具物理抗性;
 			break;
 		}
 		if (特性_不受友方伤害)
 		{
-			Data_单位主属性 component = val.GetComponent<Data_单位主属性>();
-			if (component != null && 判断_阵营 == component.判断_阵营)
+			Data_单位主属性 来源单位 = 伤害来源.GetComponent<Data_单位主属性>();
+			if (来源单位 != null && 判断_阵营 == 来源单位.判断_阵营)
 			{
-				num *= 0f;
+				伤害 *= 0f;
 			}
 		}
-		num *= 属性修正_受到伤害 * 状态_伤害抗性;
-		防具_当前值 -= num;
+		伤害 *= 属性修正_受到伤害 * 状态_伤害抗性;
+		防具_当前值 -= 伤害;
 	}
 }
