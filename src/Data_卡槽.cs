@@ -408,7 +408,7 @@ public class Data_卡槽 : MonoBehaviour
         }
         if (模式_战斗框 && 资源_单位 != null)
         {
-            bool bool_anycaonima = false;
+            bool 霸王蕉已满 = false;
 
             Data_单位主属性 zizhushuxing = 资源_单位.GetComponent<Data_单位主属性>();
             if (zizhushuxing != null)
@@ -420,7 +420,7 @@ public class Data_卡槽 : MonoBehaviour
                         // Outside sandbox mode, two or more units of this kind already on the
                         // field block the card; only units tagged "单位" are counted.
                         GameObject[] shuju = GameObject.FindGameObjectsWithTag("单位");
-                        int int_ = 0;
+                        int 霸王蕉数量 = 0;
                         for (int i = 0; i < shuju.Length; i++)
                         {
                             Data_单位主属性 zizhushuxing2 = shuju[i].GetComponent<Data_单位主属性>();
@@ -428,10 +428,10 @@ public class Data_卡槽 : MonoBehaviour
                             {
                                 if (zizhushuxing2.标签 == "霸王蕉")
                                 {
-                                    int_ += 1;
-                                    if (int_ >= 2)
+                                    霸王蕉数量 += 1;
+                                    if (霸王蕉数量 >= 2)
                                     {
-                                        bool_anycaonima = true; break;
+                                        霸王蕉已满 = true; break;
                                     }
                                 }
                             }
@@ -444,7 +444,7 @@ public class Data_卡槽 : MonoBehaviour
 
             if (无法使用 == false)
             {
-                if (bool_anycaonima == false)
+                if (霸王蕉已满 == false)
                 {
                     if (冷却_当前值 >= 冷却_上限值 && Mannger_UI管理器.GetMannger.资源_阳光 >= 资源_价格)
                     {

@@ -323,23 +323,23 @@ public class Data_地图格子 : MonoBehaviour
                     if (条件判断_叠加)
                     {
                         //播放音效
-                        Mannger_UI管理器 游戏管理器 = Mannger_UI管理器.GetMannger;
+                        Mannger_UI管理器 UI管理器 = Mannger_UI管理器.GetMannger;
                         // The sound is chosen by the planting type that the condition check left
                         // on the tile. Purple cards do not reset it, so they reuse the value from
                         // the last check on this tile.
                         if (种植类型 == "地面")
                         {
-                            输出.输出_音效(游戏管理器.音效_种植植物[UnityEngine.Random.Range(0, 游戏管理器.音效_种植植物.Count)]);
+                            输出.输出_音效(UI管理器.音效_种植植物[UnityEngine.Random.Range(0, UI管理器.音效_种植植物.Count)]);
                         }
                         if (种植类型 == "水中")
                         {
-                            输出.输出_音效(游戏管理器.音效_种植植物_水中[UnityEngine.Random.Range(0, 游戏管理器.音效_种植植物_水中.Count)]);
+                            输出.输出_音效(UI管理器.音效_种植植物_水中[UnityEngine.Random.Range(0, UI管理器.音效_种植植物_水中.Count)]);
                         }
                         //判断种植物是否要实例化
                         if (!不种植实体)
                         {
                             //实例化，初始化
-                            GameObject 植物 = UnityEngine.Object.Instantiate(游戏管理器.全局_当前选择卡槽.资源_单位, transform.position + new Vector3(0, -0.5f, 0), Quaternion.identity);
+                            GameObject 植物 = UnityEngine.Object.Instantiate(UI管理器.全局_当前选择卡槽.资源_单位, transform.position + new Vector3(0, -0.5f, 0), Quaternion.identity);
                             Data_单位主属性 植物属性 = 植物.GetComponent<Data_单位主属性>();
 
                             if (植物属性.判断_移动型单位)
@@ -357,60 +357,60 @@ public class Data_地图格子 : MonoBehaviour
                                 植物属性.判断_高度 = 种植高度;
                                 承载者.承载单位.Add(植物属性);
                             }
-                            if (游戏管理器.沙盒模式)
+                            if (UI管理器.沙盒模式)
                             {
-                                植物属性.判断_阵营 = 游戏管理器.沙盒数据_阵营;
-                                植物属性.判断_前进方向 = 游戏管理器.沙盒数据_方向;
+                                植物属性.判断_阵营 = UI管理器.沙盒数据_阵营;
+                                植物属性.判断_前进方向 = UI管理器.沙盒数据_方向;
                                 // Each sandbox override is applied only when its input box is
                                 // non-empty. Health and armour set both the maximum and the
                                 // current value from the same box.
-                                if (游戏管理器.沙盒数据栏_生命值.text != "")
+                                if (UI管理器.沙盒数据栏_生命值.text != "")
                                 {
-                                    植物属性.生命值_上限值 = 游戏管理器.沙盒数据_生命值;
+                                    植物属性.生命值_上限值 = UI管理器.沙盒数据_生命值;
                                 }
-                                if (游戏管理器.沙盒数据栏_生命值.text != "")
+                                if (UI管理器.沙盒数据栏_生命值.text != "")
                                 {
-                                    植物属性.生命值_当前值 = 游戏管理器.沙盒数据_生命值;
+                                    植物属性.生命值_当前值 = UI管理器.沙盒数据_生命值;
                                 }
-                                if (游戏管理器.沙盒数据栏_临界值.text != "")
+                                if (UI管理器.沙盒数据栏_临界值.text != "")
                                 {
-                                    植物属性.生命值_临界值 = 游戏管理器.沙盒数据_临界值;
+                                    植物属性.生命值_临界值 = UI管理器.沙盒数据_临界值;
                                 }
-                                if (游戏管理器.沙盒数据栏_防具值.text != "")
+                                if (UI管理器.沙盒数据栏_防具值.text != "")
                                 {
-                                    植物属性.防具_上限值 = 游戏管理器.沙盒数据_防具值;
+                                    植物属性.防具_上限值 = UI管理器.沙盒数据_防具值;
                                 }
-                                if (游戏管理器.沙盒数据栏_防具值.text != "")
+                                if (UI管理器.沙盒数据栏_防具值.text != "")
                                 {
-                                    植物属性.防具_当前值 = 游戏管理器.沙盒数据_防具值;
+                                    植物属性.防具_当前值 = UI管理器.沙盒数据_防具值;
                                 }
-                                if (游戏管理器.沙盒数据栏_攻击力.text != "")
+                                if (UI管理器.沙盒数据栏_攻击力.text != "")
                                 {
-                                    植物属性.攻击_伤害值 = 游戏管理器.沙盒数据_攻击力;
+                                    植物属性.攻击_伤害值 = UI管理器.沙盒数据_攻击力;
                                 }
-                                if (游戏管理器.沙盒数据栏_移动速度.text != "")
+                                if (UI管理器.沙盒数据栏_移动速度.text != "")
                                 {
-                                    植物属性.移动_移动速度 = 游戏管理器.沙盒数据_移动速度;
+                                    植物属性.移动_移动速度 = UI管理器.沙盒数据_移动速度;
                                 }
-                                if (游戏管理器.沙盒数据栏_移动动画.text != "")
+                                if (UI管理器.沙盒数据栏_移动动画.text != "")
                                 {
-                                    植物属性.状态_移动动画 = 游戏管理器.沙盒数据_移动动画;
+                                    植物属性.状态_移动动画 = UI管理器.沙盒数据_移动动画;
                                 }
-                                if (游戏管理器.沙盒数据栏_攻击动画.text != "")
+                                if (UI管理器.沙盒数据栏_攻击动画.text != "")
                                 {
-                                    植物属性.状态_攻击动画 = 游戏管理器.沙盒数据_攻击动画;
+                                    植物属性.状态_攻击动画 = UI管理器.沙盒数据_攻击动画;
                                 }
-                                if (游戏管理器.沙盒数据栏_攻击范围.text != "")
+                                if (UI管理器.沙盒数据栏_攻击范围.text != "")
                                 {
-                                    植物属性.攻击_范围 = 游戏管理器.沙盒数据_攻击范围;
+                                    植物属性.攻击_范围 = UI管理器.沙盒数据_攻击范围;
                                 }
-                                if (游戏管理器.沙盒数据栏_尺寸.text != "")
+                                if (UI管理器.沙盒数据栏_尺寸.text != "")
                                 {
-                                    植物属性.属性修正_尺寸 = 游戏管理器.沙盒数据_尺寸;
+                                    植物属性.属性修正_尺寸 = UI管理器.沙盒数据_尺寸;
                                 }
-                                植物属性.状态_无法移动 = 游戏管理器.沙盒数据_无法移动;
-                                植物属性.状态_无法攻击 = 游戏管理器.沙盒数据_无法攻击;
-                                植物属性.特征_无敌 = 游戏管理器.沙盒数据_无敌;
+                                植物属性.状态_无法移动 = UI管理器.沙盒数据_无法移动;
+                                植物属性.状态_无法攻击 = UI管理器.沙盒数据_无法攻击;
+                                植物属性.特征_无敌 = UI管理器.沙盒数据_无敌;
                             }
                             else
                             {

@@ -70,10 +70,10 @@ public class Data_掉落物主属性 : MonoBehaviour
         if(图像.position.y < Y落点 + Y厚度 * 尺寸)
         {
             图像.position = new Vector2(图像.position.x, Y落点 + Y厚度 * 尺寸);
-            Collider2D[] 扣血主体表 = Physics2D.OverlapPointAll(transform.position + new Vector3(0, 0, 0));
-            for (int i = 0; i < 扣血主体表.Length; i++)
+            Collider2D[] 落点碰撞体表 = Physics2D.OverlapPointAll(transform.position + new Vector3(0, 0, 0));
+            for (int i = 0; i < 落点碰撞体表.Length; i++)
             {
-                if (扣血主体表[i].tag == "水路")
+                if (落点碰撞体表[i].tag == "水路")
                 {
                     //播放音效
                     List<AudioClip> list = Mannger_游戏管理器.GetMannger.音效_水花;
@@ -84,8 +84,8 @@ public class Data_掉落物主属性 : MonoBehaviour
                     GameObject prefab = Mannger_游戏管理器.GetMannger.特效_水花;
                     if (prefab != null)
                     {
-                        GameObject i1 = UnityEngine.Object.Instantiate(prefab, transform.position + new Vector3(0, -0.25f, 0), Quaternion.identity);
-                        i1.transform.localScale = new Vector2(0.6f * 尺寸, 0.6f * 尺寸);
+                        GameObject 水花 = UnityEngine.Object.Instantiate(prefab, transform.position + new Vector3(0, -0.25f, 0), Quaternion.identity);
+                        水花.transform.localScale = new Vector2(0.6f * 尺寸, 0.6f * 尺寸);
                     }
                     Destroy(gameObject);
                     return;

@@ -47,11 +47,11 @@ public class Data_阳光 : MonoBehaviour
             {
                 // The counter is a UI element, so its screen position is turned into a world
                 // point. Z is set to zero to stay in the 2D plane.
-                Vector3 vector3 = Camera.main.ScreenToWorldPoint(Mannger_UI管理器.GetMannger.UI_阳光框.transform.position);
-                vector3.z = 0;
-                transform.position = Vector3.Lerp(transform.position, vector3, Time.deltaTime * 3f);
+                Vector3 阳光框位置 = Camera.main.ScreenToWorldPoint(Mannger_UI管理器.GetMannger.UI_阳光框.transform.position);
+                阳光框位置.z = 0;
+                transform.position = Vector3.Lerp(transform.position, 阳光框位置, Time.deltaTime * 3f);
                 //删除
-                if (Vector3.Distance(transform.position, vector3) < 1)
+                if (Vector3.Distance(transform.position, 阳光框位置) < 1)
                 {
                     Destroy(gameObject);
                 }
